@@ -294,9 +294,9 @@ public class PlyerMStright : MonoBehaviour
 				if(transform.position.y < -4.0f)
 				{
 						StartCoroutine(FallDown());
+						fallPos = myplayer.transform.position - new Vector3(0,2,0);
 						waterPartcls.transform.position = fallPos;
 						waterPartcls.emit = true;
-						fallPos = myplayer.transform.position - new Vector3(0,2,0);
 						feltDown = true;
 						transform.rigidbody.useGravity = false;
 						transform.position = new Vector3(transform.position.x,40,transform.position.z);

@@ -36,7 +36,6 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Collider collider;
-		public float distance;
 
 		public Transform transform { get { return collider.transform; } }
 	}
@@ -107,7 +106,7 @@ namespace UnityEngine {
 				}
 				if (near > 0 && near <= far && near <= maxDistance) {
 					maxDistance = near;
-					hitInfo = new RaycastHit { collider = c, distance = near };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;

@@ -186,6 +186,7 @@ public class RunnerTests {
 		Play.Seconds(1.5f);
 		Assert.True(runner.StopRun);
 		Assert.True(runner.transform.position.y > 30);
+		Assert.InRange(LoopTrackCs.looptrackCs.waterDrops.transform.position.z, 1500, 1560);
 	}
 
 	[Fact]
