@@ -56,7 +56,7 @@ public static class GameScene {
 			Box("Magnet", "Magnet", new Vector3(0, -1.5f, 80), new Vector3(2, 2, 2), true);
 			GameObject set = new GameObject("CoinsSet");
 			set.tag = "CoinsSet";
-			set.transform.position = new Vector3(0, 0, 100);
+			set.transform.position = new Vector3(0, 0, 300);
 			set.AddComponent<coinsVisibleCheck>();
 			for (int z = 100; z <= 300; z += 10)
 				Coin(new Vector3(0, -1.5f, z)).transform.parent = set.transform;
