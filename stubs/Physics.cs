@@ -62,8 +62,8 @@ namespace UnityEngine {
 				Collider me = rb.GetComponent<Collider>();
 				foreach (Collider other in all) {
 					if (!Live(me) || !Live(other) || other.gameObject == rb.gameObject) continue;
-					Vector3 lap = new Vector3();
-					for (int i = 0; i < 3; i++) lap[i] = Math.Min(me.max[i], other.max[i]) - Math.Max(me.min[i], other.min[i]);
+					Vector3 lo = me.min, hi = me.max, otherLo = other.min, otherHi = other.max, lap = new Vector3();
+					for (int i = 0; i < 3; i++) lap[i] = Math.Min(hi[i], otherHi[i]) - Math.Max(lo[i], otherLo[i]);
 					if (lap.x <= 0 || lap.y <= 0 || lap.z <= 0) continue;
 					bool first = !touching.Contains((me, other)) && !now.Contains((me, other));
 					now.Add((me, other));
@@ -77,7 +77,7 @@ namespace UnityEngine {
 					// Solid: pushed out along the axis of least overlap, that velocity zeroed.
 					int a = lap.x < lap.y ? (lap.x < lap.z ? 0 : 2) : (lap.y < lap.z ? 1 : 2);
 					Vector3 p = rb.position, u = rb.velocity;
-					p[a] += me.min[a] + me.max[a] < other.min[a] + other.max[a] ? -lap[a] : lap[a];
+					p[a] += lo[a] + hi[a] < otherLo[a] + otherHi[a] ? -lap[a] : lap[a];
 					u[a] = 0;
 					rb.position = p;
 					rb.velocity = u;
@@ -94,13 +94,14 @@ namespace UnityEngine {
 			hitInfo = new RaycastHit();
 			Vector3 d = direction.normalized;
 			foreach (Collider c in Colliders()) {
+				Vector3 lo = c.min, hi = c.max;
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
 				for (int i = 0; i < 3; i++) {
 					if (d[i] == 0) {
-						if (origin[i] <= c.min[i] || origin[i] >= c.max[i]) near = float.PositiveInfinity;
+						if (origin[i] <= lo[i] || origin[i] >= hi[i]) near = float.PositiveInfinity;
 						continue;
 					}
-					float a = (c.min[i] - origin[i]) / d[i], b = (c.max[i] - origin[i]) / d[i];
+					float a = (lo[i] - origin[i]) / d[i], b = (hi[i] - origin[i]) / d[i];
 					near = Math.Max(near, Math.Min(a, b));
 					far = Math.Min(far, Math.Max(a, b));
 				}
