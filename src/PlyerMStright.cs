@@ -309,8 +309,8 @@ public class PlyerMStright : MonoBehaviour
 						// gravity forces still act.
 						rigidbody.velocity = new Vector3 (0, rigidbody.velocity.y, PlayerVelocity);
 						// Speed is set again every frame, 150 during the speed booster with height
-						// frozen and 78 otherwise, so changes to PlayerVelocity made elsewhere
-						// last only until the next Update.
+						// frozen and 78 otherwise, except during the flight booster, which keeps
+						// its own speed until removeBooster.
 						if(Is_3SecBooster)
 			{
 
@@ -321,7 +321,8 @@ public class PlyerMStright : MonoBehaviour
 			else if(!Is_3SecBooster)
 			{
 			gameObject.rigidbody.constraints = RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezePositionX;
-			PlayerVelocity = 78;
+			if(!boosterEnabled)
+				PlayerVelocity = 78;
 			}
 				}
 		}
@@ -475,8 +476,8 @@ public class PlyerMStright : MonoBehaviour
 		
 
 		/// <summary>
-		/// Clears all animation flags after the delay unless the run has stopped, so Dead set by
-		/// Fall is kept.
+		/// Clears the jump, turn and Dead flags after the delay unless the run has stopped, so Dead
+		/// set by Fall is kept; Roll is left to SlideDown.
 		/// </summary>
 		IEnumerator comeDown (float delay)
 		{
@@ -487,7 +488,6 @@ public class PlyerMStright : MonoBehaviour
 						anim.SetBool ("Jump", false);
 						anim.SetBool ("LeftTurn", false);	
 						anim.SetBool ("RightTurn", false);
-						anim.SetBool ("Roll", false);	
 						anim.SetBool ("Dead", false);
 				}
 				
@@ -850,6 +850,7 @@ public class PlyerMStright : MonoBehaviour
 		yield return new WaitForSeconds(5.0f);
 		Is_3SecBooster = false;
 		Effect_Booster.gameObject.SetActive(false);
+		Destroy(Effect_Booster1);
 		print("3SecBooster DEACTIVATED");
 		
 	}

@@ -166,9 +166,9 @@ public class SmoothFollowCs : MonoBehaviour {
 		if(firstPoint == 1)
 		{
 			
-			// First run: startPoint + z/10, e.g. startPoint 0 and z 1000 give 100; later runs:
+			// First run: (z - startPoint)/10, e.g. startPoint 0 and z 1000 give 100; later runs:
 			// z/10 - 120, e.g. z 2000 gives 80.
-			distanceTraveled = Mathf.RoundToInt( startPoint + transform.position.z/10 );
+			distanceTraveled = Mathf.RoundToInt( (transform.position.z - startPoint)/10 );
 		}
 		else
 		{

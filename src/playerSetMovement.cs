@@ -64,9 +64,7 @@ public class playerSetMovement : MonoBehaviour {
 			{
 				currentIndex=2;
 			}
-			// t is 0.5 times deltaTime, about 0.008 at 60 fps, so a key press moves myplayer only
-			// that small fraction from this transform toward the lane.
-			myplayer.transform.localPosition = Vector3.Lerp(transform.position,positionArray[currentIndex],0.5f * Time.deltaTime );
+			myplayer.transform.localPosition = positionArray[currentIndex];
 			
 			//turn right
 			AnimationManager.mee.TurnRight();
@@ -95,7 +93,7 @@ public class playerSetMovement : MonoBehaviour {
 			{
 				currentIndex=2;
 			}
-			myplayer.transform.localPosition = Vector3.Lerp(transform.position,positionArray[currentIndex],0.5f * Time.deltaTime );
+			myplayer.transform.localPosition = positionArray[currentIndex];
 			
 			//run
 			StartCoroutine("comeDown");

@@ -67,11 +67,13 @@ public class PiecesTests {
 		Host.Step();
 		Play.Press(KeyCode.RightArrow);
 		Assert.True(anim.GetBool("RightTurn"));
+		Assert.Equal(new Vector3(7, 0, 0), hop.myplayer.transform.localPosition);
 		Assert.Equal(400, body.rigidbody.velocity.y, 3);
 		Play.Seconds(0.6f);
 		Assert.False(anim.GetBool("RightTurn"));
 		Play.Press(KeyCode.LeftArrow);
 		Assert.True(anim.GetBool("LeftTurn"));
+		Assert.Equal(Vector3.zero, hop.myplayer.transform.localPosition);
 		body.rigidbody.velocity = Vector3.zero;
 		Play.Press(KeyCode.UpArrow);
 		Assert.Equal(21, body.rigidbody.velocity.y, 3);

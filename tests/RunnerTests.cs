@@ -28,7 +28,7 @@ public class RunnerTests {
 		Transform cam = Camera.main.transform;
 		Assert.InRange(runner.transform.position.z, 154, 158);
 		Assert.InRange(cam.position.z, 120, runner.transform.position.z - 10);
-		Assert.Equal(Mathf.RoundToInt(-15 + cam.position.z / 10).ToString(), SmoothFollowCs.mee._distance.text);
+		Assert.Equal(Mathf.RoundToInt((cam.position.z + 15) / 10).ToString(), SmoothFollowCs.mee._distance.text);
 
 		Host.Reset();
 		GameScene.Build(false);
@@ -172,6 +172,15 @@ public class RunnerTests {
 		Assert.False(runner.StopRun);
 		Play.Seconds(0.6f);
 		Assert.True(runner.StopRun);
+
+		Host.Reset();
+		runner = GameScene.Build(false);
+		Pickup("SlideObstacle", 4.5f, 50);
+		Play.Seconds(0.2f);
+		Play.Press(KeyCode.RightArrow);
+		Play.Press(KeyCode.DownArrow);
+		Play.Seconds(1);
+		Assert.False(runner.StopRun);
 
 		Host.Reset();
 		runner = GameScene.Build(false);
