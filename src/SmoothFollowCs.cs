@@ -74,13 +74,13 @@ public class SmoothFollowCs : MonoBehaviour {
 
 
 		// While no target is set, it is looked up by the name AJ every frame.
-		if(!(bool)target)
+		if(!target)
 		{
 				target = GameObject.Find ("AJ").transform;
 		}
 
 
-		if( (bool)target && (bool)PlyerMStright.playerStraight )
+		if( target && PlyerMStright.playerStraight )
 			{
 				if( !PlyerMStright.playerStraight.StopRun )
 				{
