@@ -78,10 +78,10 @@ public class PlyerMStright : MonoBehaviour
 		private bool feltDown;
 		private float minimumDrag = 20;
 		public ParticleEmitter waterPartcls;
-		private float XX;
-		private float YY;
-		private float tempx;
-		private float tempy;
+		private float dragX;
+		private float dragY;
+		private float absDragX;
+		private float absDragY;
 		private bool canPlayerMove;
 		private Vector3 fallPos;
 		private bool isRestarted;
@@ -209,26 +209,25 @@ public class PlyerMStright : MonoBehaviour
 
 						if (Input.GetMouseButton (0)) {
 
-								XX = Input.mousePosition.x - currentPos.x;
-								YY = Input.mousePosition.y - currentPos.y;
-								// tempx and tempy are the absolute drag distances.
-								if (XX < 0) {
-										tempx = -1 * XX;
+								dragX = Input.mousePosition.x - currentPos.x;
+								dragY = Input.mousePosition.y - currentPos.y;
+								if (dragX < 0) {
+										absDragX = -1 * dragX;
 								} else {
-										tempx = XX;
+										absDragX = dragX;
 								}
-								if (YY < 0) {
-										tempy = -1 * YY;
+								if (dragY < 0) {
+										absDragY = -1 * dragY;
 								} else {
-										tempy = YY;
+										absDragY = dragY;
 								}
 
 								if (canPlayerMove) {
 
 										// The larger axis wins; a tie counts as vertical.
-										if (tempx > tempy) {
-												if (tempx > minimumDrag) {
-														if (XX < 0) {
+										if (absDragX > absDragY) {
+												if (absDragX > minimumDrag) {
+														if (dragX < 0) {
 																LeftTurn ();
 																canPlayerMove = false;
 														} else {
@@ -238,8 +237,8 @@ public class PlyerMStright : MonoBehaviour
 
 												}
 										} else {
-												if (tempy > minimumDrag) {
-														if (YY < 0) {
+												if (absDragY > minimumDrag) {
+														if (dragY < 0) {
 																Roll ();
 																canPlayerMove = false;
 														} else {

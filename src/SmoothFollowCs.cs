@@ -62,8 +62,8 @@ public class SmoothFollowCs : MonoBehaviour {
 	
 	private Vector3 requiredPos;//for camera rotation height form groun
 	
-	private bool tempBool;
-	private float tempTval;
+	private bool airHeightLatched;
+	private float airHeight;
 	
 	Vector3 wantedPosition;
 	
@@ -140,25 +140,25 @@ public class SmoothFollowCs : MonoBehaviour {
 				
 								if(PlyerMStright.playerStraight.isGround)
 								{
-										tempBool = false;
+										airHeightLatched = false;
 								
 								
 										// On the ground the camera eases to 0.5 below its height
 										// at four times the damping; in the air the height seen on
-										// the first airborne frame is latched in tempTval, so
+										// the first airborne frame is latched in airHeight, so
 										// jumps don't pull the camera up.
 										requiredPos = Vector3.Lerp(transform.position, new Vector3(transform.position.x, transform.position.y - 0.5f, wantedPosition.z - 4.5f), Time.deltaTime * damping * 4);
 								}
 								else
 								{
-										if(!tempBool)
+										if(!airHeightLatched)
 										{
 									
-												tempTval = transform.position.y - 0.5f;
+												airHeight = transform.position.y - 0.5f;
 									
-												tempBool = true;
+												airHeightLatched = true;
 										}
-									requiredPos = Vector3.Lerp(transform.position, new Vector3(transform.position.x, tempTval, wantedPosition.z - 4.5f), Time.deltaTime * damping * 4);
+									requiredPos = Vector3.Lerp(transform.position, new Vector3(transform.position.x, airHeight, wantedPosition.z - 4.5f), Time.deltaTime * damping * 4);
 									}
 								
 								transform.position = requiredPos;
@@ -184,7 +184,7 @@ public class SmoothFollowCs : MonoBehaviour {
 				{
 					 	// Runs every frame after the stop, but saves only when the distance beats
 					 	// the stored best.
-					 	distanceFun();
+					 	saveBestDistance();
 						
 						if(!failed)
 						{
@@ -207,7 +207,7 @@ public class SmoothFollowCs : MonoBehaviour {
 			}
 		}
 		
-		void distanceFun()
+		void saveBestDistance()
 		{
 
 				if( distanceTraveled > PlayerPrefs.GetInt (GameEnums.Distance) )

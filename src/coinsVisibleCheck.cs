@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class coinsVisibleCheck : MonoBehaviour {
 	GameObject coinSet;
-	float PlayerXpos;
-	int tempNum;
+	float restoreZ;
+	int coinFlip;
 	bool temp;
 	// Use this for initialization
 	void Start () {
@@ -18,13 +18,13 @@ public class coinsVisibleCheck : MonoBehaviour {
 	void Update () {
 		if(LoopTrackCs.looptrackCs.Player)
 		{
-			PlayerXpos =LoopTrackCs.looptrackCs.Player.transform.position.z-150;
-			if(PlayerXpos >transform.position.z  )
+			restoreZ =LoopTrackCs.looptrackCs.Player.transform.position.z-150;
+			if(restoreZ >transform.position.z  )
 			{
 				// A 50% chance per frame, so while behind the player the group is restored within
 				// a few frames almost every time.
-				tempNum = Random.Range(0,2);
-				if(tempNum==1)
+				coinFlip = Random.Range(0,2);
+				if(coinFlip==1)
 				{
 					restoreCoins();		
 				}

@@ -13,7 +13,7 @@ public class cointRotation : MonoBehaviour {
 	float range;
 	Vector3 oldPos;
 	int magDelay;
-	int tempd=0;
+	int magnetTimerOn=0;
 	public int MagDelay;
 	public AudioClip ac;
 	// Use this for initialization
@@ -43,11 +43,11 @@ public class cointRotation : MonoBehaviour {
 					transform.position = Vector3.MoveTowards(transform.position,new Vector3(player.position.x,-2,player.position.z),Time.deltaTime*200);
 				}
 			}
-			// tempd keeps each coin from starting more than one timer; every coin runs its own
-			// 15-second timer, and the first to finish turns the magnet off for all.
-			if(tempd==0)
+			// magnetTimerOn keeps each coin from starting more than one timer; every coin runs its
+			// own 15-second timer, and the first to finish turns the magnet off for all.
+			if(magnetTimerOn==0)
 			{
-				tempd =1;
+				magnetTimerOn =1;
 				MagDelay=15;
 				StartCoroutine(magnetDelay());
 			}
@@ -61,7 +61,7 @@ public class cointRotation : MonoBehaviour {
 		
 		yield return new WaitForSeconds(MagDelay);
 		magnetEnabled = false;
-		tempd =0;
+		magnetTimerOn =0;
 		SmoothFollowCs.mee.magnetIcon.transform.position =new Vector3(0,0,0);
 		magDelay =0;
 		
@@ -69,7 +69,7 @@ public class cointRotation : MonoBehaviour {
 	public void MangetDel()
 	{
 		magnetEnabled = false;
-		tempd =0;
+		magnetTimerOn =0;
 		SmoothFollowCs.mee.magnetIcon.transform.position =new Vector3(0,0,0);
 		magDelay =0;
 	}

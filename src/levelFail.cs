@@ -23,7 +23,7 @@ public class levelFail : MonoBehaviour {
 	int TotalDistancePrev;
 	int TotalDistance;
 	int BestDistance;
-	bool tempBool;
+	bool totalsSaved;
 	
 	
 	public GUIStyle replayStyle;
@@ -55,9 +55,9 @@ public class levelFail : MonoBehaviour {
 	
 	void OnGUI() {
 
-	 // OnGUI runs several times per frame, so tempBool makes the totals get computed and saved
+	 // OnGUI runs several times per frame, so totalsSaved makes the totals get computed and saved
 	 // only once per game over.
-	 if(PlyerMStright.playerStraight.StopRun && !tempBool)
+	 if(PlyerMStright.playerStraight.StopRun && !totalsSaved)
            {
 		 
 		     //no. of coins
@@ -76,7 +76,7 @@ public class levelFail : MonoBehaviour {
 		      BestDistance = TotalDistancePrev;
 		    }
 
-            tempBool = true;		   
+            totalsSaved = true;		   
           }//end of gameover if
 			
 		
