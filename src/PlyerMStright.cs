@@ -510,10 +510,10 @@ public class PlyerMStright : MonoBehaviour
 				playlooptrack = false;
 		}
 
-		void OnTriggerEnter (Collider cold)
+		void OnTriggerEnter (Collider other)
 		{
 				
-				if(cold.tag == "loopsoundd")
+				if(other.tag == "loopsoundd")
 				{
 						
 						
@@ -529,14 +529,14 @@ public class PlyerMStright : MonoBehaviour
 
 				// The active check stops one key from counting twice; the new total is saved first
 				// and the static copy reread from PlayerPrefs so both match.
-				if (cold.tag == "playerKeys" && cold.gameObject.activeInHierarchy) {
+				if (other.tag == "playerKeys" && other.gameObject.activeInHierarchy) {
 						audio.PlayOneShot (KeyClip);
-						cold.gameObject.SetActive (false);
+						other.gameObject.SetActive (false);
 						PlayerPrefs.SetInt (GameEnums.NumberOfKeys, MenuGUI.numOfKeysAvail + 1);
 						MenuGUI.numOfKeysAvail = PlayerPrefs.GetInt (GameEnums.NumberOfKeys);
 				}
 				
-				if (cold.tag == "Coin") {
+				if (other.tag == "Coin") {
 
 						print ("Coin Collected");
 
@@ -554,7 +554,7 @@ public class PlyerMStright : MonoBehaviour
 								
 						}
 						
-						cold.gameObject.SetActive(false);
+						other.gameObject.SetActive(false);
 						
 						// One coin normally, two while the 2X booster is on.
 						if (!Is_2XBooster) {
@@ -566,16 +566,16 @@ public class PlyerMStright : MonoBehaviour
 						}
 				}
 				
-				if(cold.gameObject.tag == "2XCoinTrigger")
+				if(other.gameObject.tag == "2XCoinTrigger")
 				{
 					print("2X BOOSTER ACTIVATED");
 					audio.PlayOneShot(magnetClip);
 					Is_2XBooster = true;
 					CoinsBar1 = Instantiate(CoinsBar, Vector3.zero, Quaternion.identity) as GameObject;
-					Destroy(cold.gameObject);
+					Destroy(other.gameObject);
 				}
 				
-				if(cold.gameObject.tag == "3SecBooster")
+				if(other.gameObject.tag == "3SecBooster")
 				{
 					// Obstacles are ignored until BoosterTimeUp clears this after 5 s.
 					Is_3SecBooster = true;
@@ -584,13 +584,13 @@ public class PlyerMStright : MonoBehaviour
 					Effect_Booster.gameObject.SetActive(true);
 					Effect_Booster1 = Instantiate(Effect_Booster, gameObject.transform.position, Quaternion.identity) as GameObject;
 					StartCoroutine("BoosterTimeUp");
-					Destroy(cold.gameObject);
+					Destroy(other.gameObject);
 					print("3SecBooster ACTIVATED");
 				}
 
 
 		// During the flight booster the hurt sound still plays but the run continues.
-		if (cold.tag == "Obstacle" && !Is_3SecBooster) {
+		if (other.tag == "Obstacle" && !Is_3SecBooster) {
 
 			audio.PlayOneShot (HurtObstcleClip);
 			
@@ -604,7 +604,7 @@ public class PlyerMStright : MonoBehaviour
 		
 		// Flight booster: gravity off, player lifted to y 20 with 50 added to speed; removeBooster
 		// undoes it after 10 s.
-		if(cold.tag == "Booster")
+		if(other.tag == "Booster")
 		{
 			
 			
@@ -635,34 +635,34 @@ public class PlyerMStright : MonoBehaviour
 			AnimSp1.anim.boosterCoins.gameObject.transform.position =  new Vector3(0,20,LoopTrackCs.looptrackCs.booster.transform.position.z);
 		}
 		
-		if(cold.tag == "TourchLight")
+		if(other.tag == "TourchLight")
 		{
 			print("Player Colleded With Tourch!!!");
 			TourchLight.gameObject.SetActive(true);
 		}	
 		
-		if(cold.tag == "TourchLightOff")
+		if(other.tag == "TourchLightOff")
 		{
 			print("Player Colleded With TourchOff!!!");
 			TourchLight.gameObject.SetActive(false);
 		}
 
-		if(cold.tag == "Magnet")
+		if(other.tag == "Magnet")
 		{
 			audio.PlayOneShot(magnetClip);
-			cold.gameObject.SetActive(false);
+			other.gameObject.SetActive(false);
 			cointRotation.magnetEnabled = true;
 			print ("This is Magnet!!!!");	
 		}
 
 		// Returns the camera to ground mode 1.5 s later.
-		if(cold.gameObject.name == ("camNormalTrigger") )
+		if(other.gameObject.name == ("camNormalTrigger") )
 		{
 				
 			StartCoroutine(getCameraDown());
 		}
 		
-		if(cold.tag == "Ramp")
+		if(other.tag == "Ramp")
 		{
 			
 			
@@ -672,7 +672,7 @@ public class PlyerMStright : MonoBehaviour
 		}
 		
 		// Ends the run unless the Roll animation flag is set.
-		if(cold.tag == "SlideObstacle" && !Is_3SecBooster )
+		if(other.tag == "SlideObstacle" && !Is_3SecBooster )
 		{
 			if(!anim.GetBool("Roll"))
 			{
@@ -682,7 +682,7 @@ public class PlyerMStright : MonoBehaviour
 		}
 		
 		// Checkpoint: saves position and lane for Restart2.
-		if(cold.tag == "startPoint")
+		if(other.tag == "startPoint")
 		{
 			collideStartPoint = true;
 			
@@ -690,7 +690,7 @@ public class PlyerMStright : MonoBehaviour
 			
 			playerRestore2 = myplayer.transform.position;
 			
-			playerRestore2 = cold.gameObject.transform.position;
+			playerRestore2 = other.gameObject.transform.position;
 			
 			restoreIndex = currentIndex;
 			
@@ -736,19 +736,19 @@ public class PlyerMStright : MonoBehaviour
 	/// </summary>
 	private void MoveCoins()
 	{
-		foreach(GameObject currents in GameObject.FindGameObjectsWithTag("CoinsSet"))
+		foreach(GameObject coinSet in GameObject.FindGameObjectsWithTag("CoinsSet"))
 		{
-			currentCoinsYPos = currents.transform.position.y;
-			currents.transform.position = currents.transform.position + new Vector3(0,10.0f,0);
+			currentCoinsYPos = coinSet.transform.position.y;
+			coinSet.transform.position = coinSet.transform.position + new Vector3(0,10.0f,0);
 		}
 	}
 
-	void OnCollisionEnter (Collision cols)
+	void OnCollisionEnter (Collision collision)
 		{
 				
 				
 				// Hitting Box005 ends the run unless the flight booster is active.
-				if(cols.gameObject.name == "Box005")
+				if(collision.gameObject.name == "Box005")
 				{
 							if(!boosterEnabled)
 							{
@@ -758,7 +758,7 @@ public class PlyerMStright : MonoBehaviour
 							}
 				}
 				
-				if(cols.gameObject.name == "waterroad" || cols.gameObject.name == "waterroad_small" || cols.gameObject.name == "waterroad_wood" || cols.gameObject.name == "waterroad4" )
+				if(collision.gameObject.name == "waterroad" || collision.gameObject.name == "waterroad_small" || collision.gameObject.name == "waterroad_wood" || collision.gameObject.name == "waterroad4" )
 				{
 						SmoothFollowCs.mee.runOnGround = true;
 						SmoothFollowCs.mee.runOnballs = false;
@@ -767,7 +767,7 @@ public class PlyerMStright : MonoBehaviour
 				
 				// Ramps switch the camera out of ground mode and record the height at contact;
 				// ramp2 also sets runOnballs.
-				if(cols.gameObject.name == "ramp")
+				if(collision.gameObject.name == "ramp")
 				{
 						SmoothFollowCs.mee.runOnGround = false;
 						SmoothFollowCs.mee.runOnballs = false;
@@ -775,7 +775,7 @@ public class PlyerMStright : MonoBehaviour
 						playerY = myplayer.transform.position.y;
 						
 				}
-				if(cols.gameObject.name == "ramp2")
+				if(collision.gameObject.name == "ramp2")
 				{
 						SmoothFollowCs.mee.runOnGround = false;
 						SmoothFollowCs.mee.runOnballs = true;
@@ -835,9 +835,9 @@ public class PlyerMStright : MonoBehaviour
 		
 			private void RestoreCoins()
 	{
-		foreach(GameObject currents in GameObject.FindGameObjectsWithTag("CoinsSet"))
+		foreach(GameObject coinSet in GameObject.FindGameObjectsWithTag("CoinsSet"))
 		{
-			 currents.transform.position = currents.transform.position - new Vector3(0,-2.5f,0);
+			 coinSet.transform.position = coinSet.transform.position - new Vector3(0,-2.5f,0);
 		}
 	}
 	

@@ -73,9 +73,9 @@ public class cointRotation : MonoBehaviour {
 		SmoothFollowCs.mee.magnetIcon.transform.position =new Vector3(0,0,0);
 		magDelay =0;
 	}
-	void OnTriggerEnter(Collider cold)
+	void OnTriggerEnter(Collider other)
 	{
-		if(cold.tag == "Player")
+		if(other.tag == "Player")
 		{
 			// Puts the collected coin back at its spawn position so a magnet pull does not leave
 			// it displaced.

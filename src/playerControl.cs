@@ -57,7 +57,7 @@ public class playerControl : MonoBehaviour {
     }
 	
 	
-		void OnTriggerEnter(Collider colid)
+		void OnTriggerEnter(Collider other)
 		{
 		}	
 		
