@@ -3,13 +3,11 @@ using UnityEngine;
 public class LoopTrackCs : MonoBehaviour {
 
 	public static LoopTrackCs looptrackCs;
-	public static GameObject boosterr;
 	public ParticleEmitter waterDrops;
 	public GameObject booster;
 	public GameObject Player;
 
 	void Awake () {
 		looptrackCs = this;
-		boosterr = booster;
 	}
 }

@@ -612,7 +612,7 @@ public class PlyerMStright : MonoBehaviour
 			
 			boosterEnabled = true;
 			
-			LoopTrackCs.boosterr.SetActive(true);
+			LoopTrackCs.looptrackCs.booster.SetActive(true);
 			
 			
 			rigidbody.useGravity = false;

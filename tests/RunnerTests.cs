@@ -206,7 +206,7 @@ public class RunnerTests {
 		Assert.False(runner.rigidbody.useGravity);
 		Assert.True(runner.anim.GetBool("Fly"));
 		Assert.False(SmoothFollowCs.mee.runOnGround);
-		Assert.True(LoopTrackCs.boosterr.activeInHierarchy);
+		Assert.True(LoopTrackCs.looptrackCs.booster.activeInHierarchy);
 		Assert.Equal(new Vector3(0, 20, 0), AnimSp1.anim.boosterCoins.transform.position);
 		Play.Seconds(9.5f);
 		Assert.True(runner.rigidbody.useGravity);
