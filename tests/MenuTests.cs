@@ -3,7 +3,7 @@ using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 to 15: the menus, with their objects named as the scripts look them up.
+/// The menus, with their objects named as the scripts look them up.
 /// </summary>
 public class MenuTests {
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 16 to 20: the other scenes' pieces.
+/// The other scenes' pieces.
 /// </summary>
 public class PiecesTests {
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 9: the runner on the Game scene as GameScene builds it, ground top at y -2.5.
+/// The runner on the Game scene as GameScene builds it, ground top at y -2.5.
 /// </summary>
 public class RunnerTests {
 
